@@ -13,7 +13,7 @@ public class ButtonClickAnimation : MonoBehaviour, IPointerDownHandler, IPointer
 		if(  GetComponent<Image>().raycastTarget && GetComponent<Button>().IsInteractable()){
 			// Presses are ignored while the menu is in car selection, so no bounce, overlay or
 			// sound plays there.
-			if(StaticVariables.enum_MenuState == StaticVariables.MenuState.CarSelect)
+			if(StaticVariables.enum_MenuState == e_MenuState.CarSelect)
 			{
 				return;
 			}

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.Advertisements;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
@@ -66,6 +65,7 @@ public class LevelSelection : MonoBehaviour
         if (PlayerPrefs.GetInt(StoreManager.LevelsUnlock) >= LevelNo)
         {
             CurrentLevel = LevelNo;
+            StaticVariables.sv_ilevelSelected = LevelNo;
             // The loading scene reads this, so it is set before LoadScene.
             StaticVariables.sv_sLoadScene = "Game_Theme_1";
             SceneManager.LoadScene("LoadScene");

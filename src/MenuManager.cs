@@ -23,6 +23,8 @@ public class MenuManager : MonoBehaviour {
  
 	public Image mImg_alpha, mImg_aboutInfo, mImg_integerInfo;
 
+	public GameObject salePage;
+
 	#endregion
 
 	#region Delegates
@@ -190,6 +192,26 @@ public class MenuManager : MonoBehaviour {
 			// One character per vehicle; only the first slot starts set, giving the player the
 			// first car.
 			PlayerPrefs.SetString (StaticVariables.sv_prefVehiclesBought,"1000000000");
+		}
+
+		// Each car's watch-video button starts at three videos.
+		string[] videoCounts = { StaticVariables.sv_videoCount, StaticVariables.sv_videoCount2, StaticVariables.sv_videoCount3,
+			StaticVariables.sv_videoCount4, StaticVariables.sv_videoCount5, StaticVariables.sv_videoCount6,
+			StaticVariables.sv_videoCount7, StaticVariables.sv_videoCount8, StaticVariables.sv_videoCount9 };
+		foreach (string key in videoCounts) {
+			if (!PlayerPrefs.HasKey (key)) {
+				PlayerPrefs.SetInt (key, 3);
+			}
+		}
+
+		if (!PlayerPrefs.HasKey (StaticVariables.sv_LevelSelectionArray)) {
+			// One character per level of the 3D level selection; only the first starts open.
+			PlayerPrefs.SetString (StaticVariables.sv_LevelSelectionArray,"100000000000000000000000");
+		}
+
+		if (!PlayerPrefs.HasKey (StaticVariables.sv_LevelSelectionWatchVideoArray)) {
+			// Three videos for each of the four level video buttons.
+			PlayerPrefs.SetString (StaticVariables.sv_LevelSelectionWatchVideoArray,"3,3,3,3,");
 		}
 	}
 	#endregion

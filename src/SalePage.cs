@@ -14,7 +14,7 @@ public class SalePage : MonoBehaviour {
 		{
 		case "Back":
 			Debug.Log("back ");
-			MenuManager_New.staticscript.salePage.SetActive(false);
+			MenuManager.staticscript.salePage.SetActive(false);
 			break;
 		case "Buy":
 			Debug.Log("buy");

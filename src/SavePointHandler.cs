@@ -3,7 +3,7 @@ using UnityEngine;
 public class SavePointHandler : MonoBehaviour {
 
 	[HideInInspector]
-	public SavePoint[] SavePointArray;
+	public SavePoint_GTA[] SavePointArray;
 	public Transform LastSavePointTransform;
 	
 	public Transform LastSavePointTransformTrailer;

@@ -25,7 +25,7 @@ void OnDisable(){
 	/// The menu check comes first, so if both managers exist the menu music is the one played.
 	/// </summary>
 	void Start () {
-        if (MenuManager_New.staticscript != null)
+        if (MenuManager.staticscript != null)
         {
             MenuMusic();
         }

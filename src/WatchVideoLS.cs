@@ -105,6 +105,7 @@ public class WatchVideoLS : MonoBehaviour {
 	}
 
 	void VideoWatched(){
+		if (isClicked && currentValue >= 1) GirlGameConfigs.mee.showAnyRewardedVideo (GTARewardType.unlockWeapon);
 	}
 
 	void OnMouseUp(){
