@@ -13,7 +13,7 @@ public static class Program
 	public static void Main()
 	{
 		Scenes.Register();
-		Engine.LoadScene("Menu");
+		Commands.Open("Menu");
 		string line;
 		while ((line = Console.ReadLine()) != null) {
 			try {
@@ -43,7 +43,7 @@ public static class Commands
 		string arg = words.Length > 1 ? words[1] : null;
 		string rest = words.Length > 1 ? line.Trim().Substring(words[0].Length).Trim() : null;
 		switch (words[0]) {
-		case "scene": Engine.LoadScene(rest); break;
+		case "scene": Open(rest); break;
 		case "wait": Engine.Run(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture)); break;
 		case "click": Click(Find(rest)); break;
 		case "enter": Trigger("OnTriggerEnter", Find(arg), words.Length > 2 ? Find(words[2]) : Player()); break;
@@ -61,6 +61,13 @@ public static class Commands
 			break;
 		default: Console.WriteLine("Commands: scene, wait, click, enter, exit, key, swipe, show, prefs"); break;
 		}
+	}
+
+	/// <summary>Loads the scene and runs its first frame, as Unity shows a scene before any input.</summary>
+	public static void Open(string scene)
+	{
+		Engine.LoadScene(scene);
+		Engine.Frame();
 	}
 
 	static GameObject Player() => Engine.Objects.First(g => g.activeInHierarchy && g.CompareTag("Player"));

@@ -186,7 +186,7 @@ public static class Scenes
 		for (int i = 0; i < 24; i++) {
 			int level = i + 1;
 			GameObject button = Btn("LevelBtn_" + level, levels.transform, () => levels.ChooseLevel(level), overlay);
-			Text number = Ui("Number_" + level, button.transform).gameObject.AddComponent<Text>();
+			Text number = Add<Text>("Number_" + level, button.transform, typeof(RectTransform));
 			number.text = level.ToString();
 			Ui("Lock_" + level, number.transform).sprite = new Sprite { name = "Lock" };
 			levels.AllLevels[i] = button;
