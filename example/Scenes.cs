@@ -333,7 +333,11 @@ public static class Scenes
 		game.mi_levelReward = 100;
 
 		LevelManager levels = Add<LevelManager>("LevelManager", null);
-		levels.mg_levelDataArray = new[] { Hidden(Level1(explosionEffect)), Hidden(Level2()) };
+		levels.mg_levelDataArray = new GameObject[24];
+		levels.mg_levelDataArray[0] = Hidden(Level1(explosionEffect));
+		for (int i = 1; i < 24; i++) {
+			levels.mg_levelDataArray[i] = Hidden(Level(i + 1));
+		}
 
 		Sounds();
 		Transform canvas = Go("Canvas", null, typeof(RectTransform)).transform;
@@ -447,12 +451,13 @@ public static class Scenes
 		return level;
 	}
 
-	static GameObject Level2()
+	/// <summary>The other levels: a start and a parking spot.</summary>
+	static GameObject Level(int number)
 	{
-		GameObject level = Go("Level2", null);
-		level.transform.position = new Vector3(50, 0, -20);
-		LevelComplete spot = Add<LevelComplete>("ParkingSpot2", level.transform, typeof(BoxCollider));
-		spot.effect = new[] { Hidden(Go("ParkEffect2", spot.transform)) };
+		GameObject level = Go("Level" + number, null);
+		level.transform.position = new Vector3(50 * (number - 1), 0, -20);
+		LevelComplete spot = Add<LevelComplete>("ParkingSpot" + number, level.transform, typeof(BoxCollider));
+		spot.effect = new[] { Hidden(Go("ParkEffect" + number, spot.transform)) };
 		return level;
 	}
 }
