@@ -18,16 +18,13 @@ namespace UnityEngine
 
 	public enum KeyCode { None, X }
 	public enum RigidbodyConstraints { None = 0, FreezePositionX = 2 }
-	public struct LayerMask { public int value; }
-	public struct RaycastHit { public Vector3 point; }
+	public struct LayerMask { }
+	public struct RaycastHit { }
 
 	public struct Vector2
 	{
 		public float x, y;
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
-		public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
-		public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
-		public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
 		public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
 		public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
 		public override string ToString() => $"({x:F1}, {y:F1})";
@@ -56,7 +53,6 @@ namespace UnityEngine
 	{
 		public float x, y, z, w;
 		public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
-		public static Quaternion identity => new Quaternion(0, 0, 0, 1);
 
 		/// <summary>Rotation about z, then x, then y, as Unity applies euler angles (degrees).</summary>
 		public static Quaternion Euler(float x, float y, float z)
@@ -166,7 +162,6 @@ namespace UnityEngine
 	{
 		internal string scene;
 		public float progress { get; internal set; }
-		public bool isDone { get; internal set; }
 		public bool allowSceneActivation { get; set; }
 	}
 
@@ -320,8 +315,6 @@ namespace UnityEngine
 				value?.children.Add(this);
 			}
 		}
-		public void SetParent(Transform p) => parent = p;
-		public int childCount => children.Count;
 		public Transform GetChild(int index) => children[index];
 		public Transform FindChild(string name) => children.FirstOrDefault(c => c.name == name);
 		public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
@@ -630,7 +623,6 @@ namespace UnityEngine
 				op.progress = Math.Min(0.9f, op.progress + 0.15f);
 			} else if (op.allowSceneActivation) {
 				op.progress = 1;
-				op.isDone = true;
 				pendingAsync = null;
 				LoadScene(op.scene);
 			}
