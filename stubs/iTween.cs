@@ -16,7 +16,7 @@ public class iTween : MonoBehaviour
 	Kind mKind;
 	Hashtable mArgs;
 	GameObject mTarget;
-	bool mLocal, mBegun, mReverse, mFrom;
+	bool mLocal, mBegun, mReverse;
 	float mStart, mDelay, mTime;
 	Vector3 mA, mB;
 	bool mVector2;
@@ -46,7 +46,6 @@ public class iTween : MonoBehaviour
 		tween.mTarget = target;
 		tween.mArgs = args;
 		tween.mKind = kind;
-		tween.mFrom = from;
 		tween.mLocal = args.ContainsKey("islocal") && (bool)args["islocal"];
 		tween.mDelay = Number(args, "delay", 0);
 		tween.mTime = Number(args, "time", 1);
