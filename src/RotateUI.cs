@@ -8,7 +8,7 @@ public class RotateUI : MonoBehaviour {
 	RectTransform mRect_this;
 
 	/// <summary>
-	/// Tweens a float and applies it as a rotation about X.
+	/// Tweens a float and applies it as a rotation about the chosen axis.
 	/// </summary>
 	public iTween.EaseType easeTypeRotate;
 	public iTween.LoopType looptypeRotation;
@@ -86,10 +86,10 @@ public class RotateUI : MonoBehaviour {
 		 
 
 	/// <summary>
-	/// The tweened value is always applied to X, whatever axis was chosen.
+	/// The tweened value is applied about the chosen axis (str_axis).
 	/// </summary>
 	public void RotateCanvasElement(float rotation){
 		Debug.Log ("Hello Rotate");
-		mRect_this.rotation = Quaternion.Euler (rotation, 0, 0);
+		mRect_this.rotation = Quaternion.Euler (str_axis == "x" ? rotation : 0, str_axis == "y" ? rotation : 0, str_axis == "z" ? rotation : 0);
 	}
 }

@@ -168,7 +168,7 @@ public class MenuTests : GameTest
 		Assert.Null(Get<iTween>("RotateElement"));
 		rotate.SetRotateValue(0.5f, 0, 45, "z");
 		Do("wait 1");
-		Near(45, Find("RotateElement").transform.localEulerAngles.x);
+		Near(new Vector3(0, 0, 45), Find("RotateElement").transform.localEulerAngles);
 
 		Do("wait 0.1");
 		Assert.Equal(128, Get<GUIText>("ScaleText").fontSize);
