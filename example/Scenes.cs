@@ -122,8 +122,9 @@ public static class Scenes
 		GameObject play = Btn("Btn_Play", menuUI.transform, () => { menu.BarOut(); menu.BarIn(); }, overlay);
 		play.AddComponent<Animator>().enabled = false;
 		play.AddComponent<SlideUI>();
-		menuUI.MenuButtons = new[] { play };
-		menuUI.PopUpObjects = new[] { play, Ui("MenuLogo", menuUI.transform).gameObject, Ui("MenuCar", menuUI.transform).gameObject };
+		GameObject logo = Ui("MenuLogo", menuUI.transform).gameObject;
+		menuUI.MenuButtons = new[] { play, logo };
+		menuUI.PopUpObjects = new[] { play, logo, Ui("MenuCar", menuUI.transform).gameObject };
 		menuUI.title = new Image[0];
 		menuUI.stars = new[] { Ui("Star_1", menuUI.transform), Ui("Star_2", menuUI.transform) };
 		menuUI.stars2 = new[] { Ui("Star_3", menuUI.transform), Ui("Star_4", menuUI.transform) };

@@ -34,13 +34,9 @@ public class MenuPopUpEffects : MonoBehaviour {
 	}
 
 
-	/// <summary>
-	/// Every pass of this loop tweens MenuButtons[0], so the other buttons in the array are not
-	/// moved here.
-	/// </summary>
 	void ButtonsTwn(){
 			for (int i=0;i<MenuButtons.Length ;i++) {
-				iTween.MoveTo (MenuButtons [0].gameObject, iTween.Hash 
+				iTween.MoveTo (MenuButtons [i].gameObject, iTween.Hash 
 					("x", -232, "time", 1, "islocal", true,"delay", 0.2, "easetype", iTween.EaseType.easeOutBack));
 			}
 		StartCoroutine ("CarFade");

@@ -21,6 +21,7 @@ public class MenuTests : GameTest
 		Near(new Vector2(0, 121), Anchored("Btn_Store"));
 		Near(new Vector2(400, 121), Anchored("Btn_Settings"));
 		Near(-232, Find("Btn_Play").transform.localPosition.x);
+		Near(-232, Find("MenuLogo").transform.localPosition.x);
 		Assert.True(Get<Animator>("Btn_Play").enabled);
 		Assert.True(Get<Image>("Star_1").crossFadeAlpha > 0);
 		Assert.True(Get<AudioSource>("audio_menu").isPlaying);
