@@ -101,8 +101,14 @@ public class iTween : MonoBehaviour
 		} else {
 			mA = Current();
 			mB = Goal(mA);
+			if (mKind == Kind.Rotate) {
+				// Each axis turns the short way, never more than 180°.
+				mB = new Vector3(Shortest(mA.x, mB.x), Shortest(mA.y, mB.y), Shortest(mA.z, mB.z));
+			}
 		}
 	}
+
+	static float Shortest(float from, float to) => from + ((to - from) % 360 + 540) % 360 - 180;
 
 	void Update()
 	{

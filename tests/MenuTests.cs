@@ -57,7 +57,9 @@ public class MenuTests : GameTest
 	{
 		Do("wait 1.5");
 		Assert.NotEqual(Vector3.zero, Find("Main Camera").transform.position);
-		Do("wait 0.8");
+		Do("wait 0.7");
+		Assert.InRange(Find("Main Camera").transform.eulerAngles.y, 355f, 360f);
+		Do("wait 0.1");
 		Assert.True(Get<MotionBlur>("Main Camera").enabled);
 		Do("wait 0.5");
 		Assert.False(Get<MotionBlur>("Main Camera").enabled);
