@@ -61,7 +61,6 @@ public class SelectedLevel : MonoBehaviour
 
 	public void UnLockThisLevel ()
 	{
-		PlayerPrefs.SetInt (StaticVariables.sv_iprefLevels, CurrentLevel);
 		ValidationOfUnlock ();
 	}
 

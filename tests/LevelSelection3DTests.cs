@@ -44,8 +44,9 @@ public class LevelSelection3DTests : GameTest
 	}
 
 	[Fact]
-	public void WatchingVideosOpensTheLevel()
+	public void WatchingVideosOpensTheLevelAndKeepsAHigherCount()
 	{
+		PlayerPrefs.SetInt(StaticVariables.sv_iprefLevels, 8);
 		Do("click lvl_2");
 		Assert.Contains("Watch  2  Videos", Get<TextMesh>("lvl_2_Text").text);
 		Do("click lvl_2");
@@ -58,6 +59,7 @@ public class LevelSelection3DTests : GameTest
 		Assert.True(Get<BoxCollider>("Level_2").enabled);
 		Assert.Equal("110000000000000000000000", PlayerPrefs.GetString(StaticVariables.sv_LevelSelectionArray));
 		Assert.Equal("0,3,3,3,", PlayerPrefs.GetString(StaticVariables.sv_LevelSelectionWatchVideoArray));
+		Assert.Equal(8, PlayerPrefs.GetInt(StaticVariables.sv_iprefLevels));
 	}
 
 	[Fact]
