@@ -31,6 +31,18 @@ public class CameraHandler : MonoBehaviour {
 	}
 
 	/// <summary>
+	/// A share button already used (its flag saved "true" by FBShare) stays hidden.
+	/// </summary>
+	void Start(){
+		if (PlayerPrefs.GetString (StaticVariables.sv_shareBtn1) == "true") {
+			shareBtn1.SetActive (false);
+		}
+		if (PlayerPrefs.GetString (StaticVariables.sv_shareBtn2) == "true") {
+			shareBtn2.SetActive (false);
+		}
+	}
+
+	/// <summary>
 	/// The 1-based number of the car on show.
 	/// </summary>
 	public int CarSelected(){
