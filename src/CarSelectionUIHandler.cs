@@ -29,6 +29,21 @@ public class CarSelectionUIHandler : MonoBehaviour {
 	}
 
 	/// <summary>
+	/// Each label shows its saved count, in the order VehicleVideoManager writes them.
+	/// </summary>
+	void Start(){
+		countText.text = "" + PlayerPrefs.GetInt (StaticVariables.sv_videoCount);
+		countText1.text = "" + PlayerPrefs.GetInt (StaticVariables.sv_videoCount2);
+		countText2.text = "" + PlayerPrefs.GetInt (StaticVariables.sv_videoCount3);
+		countText3.text = "" + PlayerPrefs.GetInt (StaticVariables.sv_videoCount4);
+		countText4.text = "" + PlayerPrefs.GetInt (StaticVariables.sv_videoCount5);
+		countText5.text = "" + PlayerPrefs.GetInt (StaticVariables.sv_videoCount6);
+		countText6.text = "" + PlayerPrefs.GetInt (StaticVariables.sv_videoCount7);
+		countText7.text = "" + PlayerPrefs.GetInt (StaticVariables.sv_videoCount8);
+		countText8.text = "" + PlayerPrefs.GetInt (StaticVariables.sv_videoCount9);
+	}
+
+	/// <summary>
 	/// _index is 0-based. A video or share unlock (VehicleVideoManager.videounlock) costs nothing;
 	/// otherwise the price is taken from the money, and nothing happens when it is short.
 	/// </summary>
