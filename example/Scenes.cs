@@ -243,8 +243,8 @@ public static class Scenes
 		var buttons = new GameObject[9];
 		var labels = new TextMesh[9];
 		for (int i = 0; i < 9; i++) {
-			// Button N stands on car N; each has a 3D label with its count.
-			GameObject button = Go("watchvideotounlock" + (i + 1), cars.script_carDisplay[i].transform, typeof(BoxCollider), typeof(VehicleVideoManager));
+			// Car 1 is owned from the start: button N stands on car N+1, with a 3D label with its count.
+			GameObject button = Go("watchvideotounlock" + (i + 1), cars.script_carDisplay[i + 1].transform, typeof(BoxCollider), typeof(VehicleVideoManager));
 			labels[i] = Add<TextMesh>("VideoCount_" + (i + 1), button.transform);
 			labels[i].text = "3";
 			buttons[i] = button;
@@ -256,10 +256,11 @@ public static class Scenes
 		ui.countText3 = labels[3]; ui.countText4 = labels[4]; ui.countText5 = labels[5];
 		ui.countText6 = labels[6]; ui.countText7 = labels[7]; ui.countText8 = labels[8];
 
-		GameObject fb = Btn("Btn_FBShare", ui.transform, null, overlay);
+		// The share buttons stand with cars 4 and 6, whose video counters hide them.
+		GameObject fb = Btn("Btn_FBShare", cars.script_carDisplay[3].transform, null, overlay);
 		FBShare fbShare = fb.AddComponent<FBShare>();
 		fb.GetComponent<Button>().onClick.AddListener(fbShare.FBShareToUnlock);
-		GameObject whatsapp = Btn("Btn_WhatsappShare", ui.transform, null, overlay);
+		GameObject whatsapp = Btn("Btn_WhatsappShare", cars.script_carDisplay[5].transform, null, overlay);
 		FBShare whatsappShare = whatsapp.AddComponent<FBShare>();
 		whatsapp.GetComponent<Button>().onClick.AddListener(whatsappShare.WhatsappShareToUnlock);
 		cars.shareBtn1 = fb;

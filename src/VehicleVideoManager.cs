@@ -186,12 +186,12 @@ public class VehicleVideoManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The reward slot comes from the object's exact name. Slot 1 sets VideoRewardInt but does not
-	/// request a video here, unlike slots 2 to 9.
+	/// The reward slot comes from the object's exact name; each slot asks for a video.
 	/// </summary>
 	void OnMouseDown(){
 		if(this.gameObject.name == "watchvideotounlock1"){
 			VideoRewardInt = 1;
+			GirlGameConfigs.mee.showAnyRewardedVideo (GTARewardType.unlockWeapon);
 		}
 		if(this.gameObject.name == "watchvideotounlock2"){
 			VideoRewardInt = 2;

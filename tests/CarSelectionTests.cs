@@ -33,26 +33,25 @@ public class CarSelectionTests : GameTest
 	}
 
 	[Fact]
-	public void WatchingVideosCountsDownAndUnlocksTheCarOnShow()
+	public void WatchingVideosCountsDownAndUnlocksTheCarOnShowAndTheLabelKeepsTheCount()
 	{
-		Do("click Btn_NextCar", "wait 1", "click watchvideotounlock2");
-		Assert.Equal("2", Get<TextMesh>("VideoCount_2").text);
-		Do("click watchvideotounlock2");
-		Assert.Equal("1", Get<TextMesh>("VideoCount_2").text);
+		Assert.Same(Find("Car_2").transform, Find("watchvideotounlock1").transform.parent);
+		Do("click Btn_NextCar", "wait 1", "click watchvideotounlock1", "scene Menu");
+		Assert.Equal("2", Get<TextMesh>("VideoCount_1").text);
+		Do("click Btn_NextCar", "wait 1", "click watchvideotounlock1");
+		Assert.Equal("1", Get<TextMesh>("VideoCount_1").text);
 		Assert.Equal("1000000000", Bought);
-		Do("click watchvideotounlock2");
-		Assert.Equal("0", Get<TextMesh>("VideoCount_2").text);
-		Assert.False(Find("watchvideotounlock2").activeSelf);
+		Do("click watchvideotounlock1");
+		Assert.Equal("0", Get<TextMesh>("VideoCount_1").text);
+		Assert.False(Find("watchvideotounlock1").activeSelf);
 		Assert.Equal("1100000000", Bought);
-		Assert.Equal(0, PlayerPrefs.GetInt(StaticVariables.sv_videoCount2));
+		Assert.Equal(0, PlayerPrefs.GetInt(StaticVariables.sv_videoCount));
 	}
 
 	[Fact]
-	public void VideoRulesToastHideSpentButtonsAndSlotOneAsksForNoVideo()
+	public void VideoRulesToastAndHideSpentButtons()
 	{
 		Assert.Contains("Toast: Watch 2 Videos", Printed("click watchvideotounlock3"));
-		Do("click watchvideotounlock1");
-		Assert.Equal(3, PlayerPrefs.GetInt(StaticVariables.sv_videoCount));
 
 		PlayerPrefs.SetInt(StaticVariables.sv_videoCount4, 0);
 		Do("scene Menu");
@@ -61,19 +60,22 @@ public class CarSelectionTests : GameTest
 	}
 
 	[Fact]
-	public void SharingUnlocksTheCarOnShowThreeSecondsLater()
+	public void SharingUnlocksTheCarOnShowThreeSecondsLaterAndAUsedButtonStaysHidden()
 	{
-		Do("click Btn_NextCar", "wait 1", "click Btn_FBShare", "wait 2.9");
+		Do("click Btn_NextCar", "wait 1", "click Btn_NextCar", "wait 1", "click Btn_NextCar", "wait 1", "click Btn_FBShare", "wait 2.9");
 		Assert.Equal("1000000000", Bought);
 		Do("wait 0.2");
-		Assert.Equal("1100000000", Bought);
+		Assert.Equal("1001000000", Bought);
 		Assert.False(Find("Btn_FBShare").activeSelf);
 		Assert.Equal("true", PlayerPrefs.GetString(StaticVariables.sv_shareBtn1));
 		Assert.Equal("", PlayerPrefs.GetString(StaticVariables.sv_shareBtn2));
 
-		Do("click Btn_NextCar", "wait 1", "click Btn_WhatsappShare", "wait 3.1");
-		Assert.Equal("1110000000", Bought);
+		Do("click Btn_NextCar", "wait 1", "click Btn_NextCar", "wait 1", "click Btn_WhatsappShare", "wait 3.1");
+		Assert.Equal("1001010000", Bought);
 		Assert.Equal("true", PlayerPrefs.GetString(StaticVariables.sv_shareBtn2));
+		Do("scene Menu");
+		Assert.False(Find("Btn_FBShare").activeSelf);
+		Assert.False(Find("Btn_WhatsappShare").activeSelf);
 	}
 
 	[Fact]
