@@ -44,12 +44,15 @@ public class PlayerManager : MonoBehaviour {
 	void Update () {
 
 		// Puts the last entered platform back and re-arms its collider when a pre-level fail is
-		// flagged and a "circleround" object exists.
+		// flagged and a "circleround" object exists; with no platform entered yet, only the flag
+		// is cleared.
 		if(GameManager.staticscript.isPreLevelFail && GameObject.Find("circleround")){ 
 			Debug.Log ("isprelevelfail tru");
-			circleParent.transform.rotation = circleInitRotation;
-			Debug.Log("circle pos::"+circleInitRotation);
-			circleCollider.gameObject.GetComponent<BoxCollider> ().enabled = true;
+			if(circleParent != null){
+				circleParent.transform.rotation = circleInitRotation;
+				Debug.Log("circle pos::"+circleInitRotation);
+				circleCollider.gameObject.GetComponent<BoxCollider> ().enabled = true;
+			}
 			GameManager.staticscript.isPreLevelFail = false;
 		}
 		else{

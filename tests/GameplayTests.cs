@@ -134,6 +134,10 @@ public class GameplayTests : GameTest
 	public void RotatingPlatformTurnsHoldsTheCarAndIsPutBackAfterAPreLevelFail()
 	{
 		Play();
+		GameManager.staticscript.isPreLevelFail = true;
+		Do("wait 0.1");
+		Assert.False(GameManager.staticscript.isPreLevelFail);
+
 		Do("enter RotateCollider");
 		Assert.False(Get<BoxCollider>("RotateCollider").enabled);
 		Assert.Equal(RigidbodyConstraints.FreezePositionX, Get<Rigidbody>("PlayerCar_1").constraints);
