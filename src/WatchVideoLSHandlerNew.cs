@@ -64,14 +64,16 @@ public class WatchVideoLSHandlerNew : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// val is one-based. Character val-1 is marked unlocked and saved before button val-1 is told,
-	/// so WatchVideoButtons needs at least val entries.
+	/// val is one-based. Button val-1 is told first; character val-1 is then marked unlocked and
+	/// saved only if that button has deactivated itself (its videos are done), so WatchVideoButtons
+	/// needs at least val entries.
 	/// </summary>
 	public void UpdateStatusOfUnlock(int val){
+		WatchVideoButtons [val-1].VideoLS ();
 		string path = PlayerPrefs.GetString (StaticVariables.sv_LevelSelectionArray);
 			string tempString =  path;
 			char[] ch = tempString.ToCharArray ();
-			ch [val-1] = '1';
+			if (!WatchVideoButtons [val-1].gameObject.activeSelf) ch [val-1] = '1';
 			tempString = string.Empty;
 			for (int i = 0; i < ch.Length; i++) {
 				tempString = tempString + ch [i];
@@ -79,7 +81,6 @@ public class WatchVideoLSHandlerNew : MonoBehaviour {
 			}
 		PlayerPrefs.SetString(StaticVariables.sv_LevelSelectionArray, tempString);
 		PlayerPrefs.Save ();
-		WatchVideoButtons [val-1].VideoLS ();
 		Debug.Log ("check::::" + PlayerPrefs.GetString (StaticVariables.sv_LevelSelectionArray));
 	}
 }

@@ -73,7 +73,10 @@ public class LevelSelection3DTests : GameTest
 		Assert.True(handler.SwitchMaster(3));
 		Assert.False(handler.SwitchMaster(4));
 		handler.UpdateStatusOfUnlock(2);
-		Assert.Equal("110000000000000000000000", PlayerPrefs.GetString(StaticVariables.sv_LevelSelectionArray));
+		Assert.Equal("100000000000000000000000", PlayerPrefs.GetString(StaticVariables.sv_LevelSelectionArray));
 		Assert.Contains("Watch  3  Videos", Get<TextMesh>("lvl_4_Text").text);
+		Find("lvl_4").SetActive(false);
+		handler.UpdateStatusOfUnlock(2);
+		Assert.Equal("110000000000000000000000", PlayerPrefs.GetString(StaticVariables.sv_LevelSelectionArray));
 	}
 }
