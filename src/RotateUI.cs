@@ -46,7 +46,7 @@ public class RotateUI : MonoBehaviour {
 		switch (str_axis) {
 		case "x":
 			iTween.ValueTo (gameObject, iTween.Hash 
-				("from", mRect_this.rotation.x,
+				("from", mRect_this.eulerAngles.x,
 					"to", _rotatePosi,
 					"time", animationTime,
 					"delay", animationDelay,
@@ -58,7 +58,7 @@ public class RotateUI : MonoBehaviour {
 
 		case "y":
 			iTween.ValueTo (gameObject, iTween.Hash 
-				("from", mRect_this.rotation.y,
+				("from", mRect_this.eulerAngles.y,
 					"to", _rotatePosi,
 					"time", animationTime,
 					"delay", animationDelay,
@@ -70,7 +70,7 @@ public class RotateUI : MonoBehaviour {
 
 		case "z":
 			iTween.ValueTo (gameObject, iTween.Hash 
-				("from", mRect_this.rotation.z,
+				("from", mRect_this.eulerAngles.z,
 					"to", _rotatePosi,
 					"time", animationTime,
 					"delay", animationDelay,

@@ -172,6 +172,9 @@ public class MenuTests : GameTest
 		rotate.SetRotateValue(0.5f, 0, 45, "z");
 		Do("wait 1");
 		Near(new Vector3(0, 0, 45), Find("RotateElement").transform.localEulerAngles);
+		rotate.SetRotateValue(1, 0, 0, "z");
+		Do("wait 0.1");
+		Assert.InRange(Find("RotateElement").transform.localEulerAngles.z, 30, 45);
 
 		Do("wait 0.1");
 		Assert.Equal(128, Get<GUIText>("ScaleText").fontSize);
