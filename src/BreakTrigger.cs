@@ -14,8 +14,8 @@ public class BreakTrigger : MonoBehaviour {
 		if (other.name == "char_anim")
         {
 			// rb stays set after the first pass, so bodies gain a Rigidbody and a 7-second destroy
-			// only once.
-			if(rb==null)
+			// only once; the reference test still holds once the bodies are destroyed.
+			if(ReferenceEquals(rb, null))
 			{
 			for (int i=0;i<Body.Length;i++)
 			{
