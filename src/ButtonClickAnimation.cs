@@ -78,8 +78,8 @@ public class ButtonClickAnimation : MonoBehaviour, IPointerDownHandler, IPointer
 	/// Tweens are dropped and scale reset so a button hidden mid-bounce reappears at normal size.
 	/// </summary>
 	void OnDisable(){
-		if(gameObject.GetComponent<iTween>()){
-			Destroy(gameObject.GetComponent<iTween>());
+		foreach(iTween tween in gameObject.GetComponents<iTween>()){
+			Destroy(tween);
 		}
 		gameObject.transform.localScale = Vector3.one;
 		
