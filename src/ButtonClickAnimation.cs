@@ -51,20 +51,20 @@ public class ButtonClickAnimation : MonoBehaviour, IPointerDownHandler, IPointer
 		// Overlay alpha rises from 0 to 0.75 over 0.5 s, then the second tween, starting at 0.25
 		// s, fades it back to 0 by 1.0 s.
 		iTween.ValueTo(gameObject,iTween.Hash(
-			"From",(int)0,
-			"To",(float)0.75f,
+			"From",0,
+			"To",0.75f,
 			"OnUpdate","Fade",
-			"OnUpdateTarget",base.gameObject,
-			"Time",(float)0.5f,
-			"delay",(int)0,
+			"OnUpdateTarget",gameObject,
+			"Time",0.5f,
+			"delay",0,
 			"EaseType",iTween.EaseType.easeInOutSine
 			));
-		iTween.ValueTo(gameObject,iTween.Hash("From",(float)0.75f,
-			"To",(int)0,
+		iTween.ValueTo(gameObject,iTween.Hash("From",0.75f,
+			"To",0,
 			"OnUpdate","Fade",
-			"OnUpdateTarget",base.gameObject,
-			"Time",(float)0.75f,
-			"delay",(float)0.25f,
+			"OnUpdateTarget",gameObject,
+			"Time",0.75f,
+			"delay",0.25f,
 			"EaseType",iTween.EaseType.easeInOutSine
 			));
 	}
