@@ -41,7 +41,7 @@ public class Example3DObjectCharacter : MonoBehaviour {
 		// denominator.
 		swipeCtrl.partWidth = (Screen.width/ (swipeCtrl.maxValue));
 		swipeCtrl.Setup();
-		swipeSmoothFactor = 1f / (float) swipeCtrl.maxValue;
+		swipeSmoothFactor = 1f / swipeCtrl.maxValue;
 		SetOpacityBasedOnEnabledLevels();
 	}
 

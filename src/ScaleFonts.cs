@@ -18,8 +18,7 @@ public class ScaleFonts : MonoBehaviour
 	{
 		// Example: a 1280-pixel-wide screen with ratio 10 gives size 128; offset is a fraction of
 		// the screen.
-		var _font_size = (int)((float)Screen.width / ratio);
-		GetComponent<GUIText> ().fontSize = _font_size;
+		GetComponent<GUIText> ().fontSize = (int)(Screen.width / ratio);
 		GetComponent<GUIText> ().pixelOffset = new Vector2 (
 			offset.x * Screen.width,
 			offset.y * Screen.height

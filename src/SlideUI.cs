@@ -27,7 +27,7 @@ public class SlideUI : MonoBehaviour {
 	/// <param name="_moveTo">vector 3 value</param>
 	public void SetSlideValue(float _time,float _delay,Vector3 _moveTo){
 		// The z of _moveTo is dropped; only x and y reach anchoredPosition.
-		SlideUICall (_time, _delay,mRect_this,(Vector2)_moveTo);
+		SlideUICall (_time, _delay,mRect_this,_moveTo);
 	}
 
 
