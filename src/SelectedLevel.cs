@@ -23,7 +23,7 @@ public class SelectedLevel : MonoBehaviour
 	{
 		// The object name must look like Prefix_N, where N is the level number starting at 1.
 		string[] tempStringLabels = this.gameObject.name.Split ('_');
-		CurrentLevel = int.Parse (tempStringLabels [1].ToString ());
+		CurrentLevel = int.Parse (tempStringLabels [1]);
 		iTween.ScaleFrom (this.gameObject, iTween.Hash ("x", 0, "y", 0, "time", 0.5f, "delay", 0.2f, "easetype", iTween.EaseType.easeOutBack));
 		Temporary = PlayerPrefs.GetString (StaticVariables.sv_LevelSelectionArray);
 		// The saved string holds one character per level; '1' at index N-1 means unlocked.

@@ -31,7 +31,6 @@ public class WatchVideoLS : MonoBehaviour {
 		currentVideoLevel = int.Parse (tempString [1]);
 		Splitter = (PlayerPrefs.GetString (StaticVariables.sv_LevelSelectionWatchVideoArray)).Split (new char[] {','});
 		currentValue = int.Parse (Splitter [Index]);
-		int unlockedlevels = PlayerPrefs.GetInt (StaticVariables.sv_iprefLevels);
 		VideoText.text = "Watch  " +currentValue.ToString() + "  Videos \n   To Unlock";
 		if (currentValue==0) {
 			selectedLevelRef.GetComponent<SpriteRenderer>().color = Color.white;
@@ -58,30 +57,27 @@ public class WatchVideoLS : MonoBehaviour {
 			VideoNumber = currentValue;
 			VideoText.text = "Watch  " +currentValue.ToString() + "  Videos \n   To Unlock";
 			Splitter [Index] = currentValue.ToString ();
-			string path = PlayerPrefs.GetString (StaticVariables.sv_LevelSelectionArray);
-			string tempString = path;
-			char[] ch = tempString.ToCharArray ();
+			char[] ch = PlayerPrefs.GetString (StaticVariables.sv_LevelSelectionArray).ToCharArray ();
 			// CurrentLevelIs is one-based. The level's flag becomes '1' only when the count
 			// reaches zero.
 			ch [selectedLevelRef.CurrentLevelIs () - 1] = '0';
 			if (currentValue == 0) {
 				ch [selectedLevelRef.CurrentLevelIs () - 1] = '1';
 			}
-			tempString = string.Empty;
+			string tempString = string.Empty;
 			for (int i = 0; i < ch.Length; i++) {
 				tempString = tempString + ch [i];
 			}
-			path = string.Empty;
+			string path = string.Empty;
 			string[] lvlsplitter = (PlayerPrefs.GetString (StaticVariables.sv_LevelSelectionWatchVideoArray)).Split (new char[] {','});
 			for (int i = 0; i < lvlsplitter.Length; i++) {
 				path = path + lvlsplitter [i];
 			}
-			string tempString1 = path;
-			char[] ch1 = tempString1.ToCharArray ();
+			char[] ch1 = path.ToCharArray ();
 			// Entries are written back one character each with a trailing comma, so counts 3 and 2
 			// are saved as "3,2,". char.Parse needs every count to be a single digit, 0 to 9.
 			ch1 [Index] = char.Parse (currentValue.ToString ());
-			tempString1 = string.Empty;
+			string tempString1 = string.Empty;
 			for (int i = 0; i < ch1.Length; i++) {
 				tempString1 = tempString1 + ch1 [i] + ",";
 			}

@@ -70,11 +70,9 @@ public class WatchVideoLSHandlerNew : MonoBehaviour {
 	/// </summary>
 	public void UpdateStatusOfUnlock(int val){
 		WatchVideoButtons [val-1].VideoLS ();
-		string path = PlayerPrefs.GetString (StaticVariables.sv_LevelSelectionArray);
-			string tempString =  path;
-			char[] ch = tempString.ToCharArray ();
+			char[] ch = PlayerPrefs.GetString (StaticVariables.sv_LevelSelectionArray).ToCharArray ();
 			if (!WatchVideoButtons [val-1].gameObject.activeSelf) ch [val-1] = '1';
-			tempString = string.Empty;
+			string tempString = string.Empty;
 			for (int i = 0; i < ch.Length; i++) {
 				tempString = tempString + ch [i];
 			print ("tempString >>> " + tempString [i]);
