@@ -1,13 +1,13 @@
 using UnityEngine;
 
 public class Explosive : MonoBehaviour {
-	bool basted=false;
+	bool blasted=false;
 	public GameObject ExpEff;
-	GameObject rb;
+	GameObject playerCar;
 	// Use this for initialization
 	void Start () {
 		// The car list is zero-based while the selected car number starts at 1.
-		rb = GameManager.staticscript.mg_playerCarArray[StaticVariables.sv_iselectedCar - 1];
+		playerCar = GameManager.staticscript.mg_playerCarArray[StaticVariables.sv_iselectedCar - 1];
 	}
 	void OnTriggerEnter(Collider other)
 	{
@@ -15,10 +15,10 @@ public class Explosive : MonoBehaviour {
 		{
 			print("Exp:" + other.name);
 			// The flag stops a second contact in the 2-second destroy window from blasting again.
-			if(basted==false)
+			if(blasted==false)
 			{
-				rb.GetComponent<Rigidbody>().AddExplosionForce(200000f, transform.position, 10f);
-				basted=true;
+				playerCar.GetComponent<Rigidbody>().AddExplosionForce(200000f, transform.position, 10f);
+				blasted=true;
 				
 				GameObject instantiateExp=Instantiate(ExpEff);
 				instantiateExp.transform.position=this.transform.position;
